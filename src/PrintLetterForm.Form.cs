@@ -425,6 +425,7 @@ namespace PrintBarcodeExcel
                     false
                 });
                 dataSet.Tables.Add(table);
+                Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRAVIVO.NET"));
                 // Записване във файл
                 dataSet.WriteXml(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
                     "BRAVIVO.NET", "PrintBarcodeExcel.xml"));
