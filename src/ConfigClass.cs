@@ -3,7 +3,9 @@
  * noOfCopy=2 senderIndex=AB12). An argument whose name is no field here, or whose value doesn't
  * convert to the field's type, leaves that field at its default: both address blocks printed,
  * sender checks on, one copy, envelope mode, and margins and print size that place the envelope
- * text on its 1100 by 620 paper.
+ * text on its 1100 by 620 paper: 50 left, above and right, 150 below. The bottom margin leaves
+ * room for Mono's libgdiplus, which places printed text about 1.39 times further from the page's
+ * corner than it should, so the receiver's lines would else fall below the paper's edge.
  */
 using System;
 using System.Globalization;
@@ -21,8 +23,8 @@ namespace AddIn_StartupArguments
         public int noOfCopy = 1;
         public int topMargin = 50;
         public int leftMargin = 50;
-        public int printHeight = 520;
-        public int printWidth = 700;
+        public int printHeight = 420;
+        public int printWidth = 1000;
         public string senderIndex = string.Empty;
 
         public ConfigClass(string[] startupArguments)

@@ -21,6 +21,8 @@ namespace PrintBarcodeExcel
         public static void Print(PrintPageEventArgs ev, MailData senderData, MailData receiverData, bool printSenderInfo, bool printReceiverInfo)
         {
             RectangleF printableArea = ev.PageSettings.PrintableArea;
+            // Mono reports no printable area; the page's bounds stand in for it there.
+            if (printableArea.IsEmpty) printableArea = ev.PageBounds;
             Margins margins = ev.PageSettings.Margins;
 
             StringFormat sFormat = new StringFormat(StringFormatFlags.NoClip);

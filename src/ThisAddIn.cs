@@ -206,21 +206,25 @@ namespace PrintBarcodeExcel
             if (!this.printSenderInfo && !this.printReceiverInfo) return;
 
             pd.DefaultPageSettings.Landscape = false;
+            // PaperSize is in hundredths of an inch, so this is 11 by 6.2 inches. It is set first,
+            // so the margins below come from the envelope's printable area.
+            this.pd.DefaultPageSettings.PaperSize = new PaperSize("CUSTOM_SIZE", 1100, 620);
             pd.DefaultPageSettings.Margins.Top = confClass.topMargin;
             pd.DefaultPageSettings.Margins.Left = confClass.leftMargin;
+            // Mono reports no printable area; the paper's size stands in for it there.
+            System.Drawing.RectangleF printableArea = pd.DefaultPageSettings.PrintableArea;
+            if (printableArea.IsEmpty) printableArea.Size = new System.Drawing.SizeF(pd.DefaultPageSettings.PaperSize.Width, pd.DefaultPageSettings.PaperSize.Height);
             // The bottom and right margins are derived so the area inside matches the configured
-            // print size. With a printable height of 1100, printHeight 500 and top margin 50, the
-            // bottom margin is 1100 − 500 − 50 = 550.
-            pd.DefaultPageSettings.Margins.Bottom = (int)(pd.DefaultPageSettings.PrintableArea.Height - confClass.printHeight - pd.DefaultPageSettings.Margins.Top);
-            pd.DefaultPageSettings.Margins.Right = (int)(pd.DefaultPageSettings.PrintableArea.Width - confClass.printWidth - pd.DefaultPageSettings.Margins.Left);
+            // print size. With a printable height of 620, printHeight 520 and top margin 50, the
+            // bottom margin is 620 − 520 − 50 = 50.
+            pd.DefaultPageSettings.Margins.Bottom = (int)(printableArea.Height - confClass.printHeight - pd.DefaultPageSettings.Margins.Top);
+            pd.DefaultPageSettings.Margins.Right = (int)(printableArea.Width - confClass.printWidth - pd.DefaultPageSettings.Margins.Left);
 
             if (printDevice == -1)
             {
                 myPrinter = pd.PrinterSettings.PrinterName;
             }
 
-            // PaperSize is in hundredths of an inch, so this is 11 by 6.2 inches.
-            this.pd.DefaultPageSettings.PaperSize = new PaperSize("CUSTOM_SIZE", 1100, 620);
             pd.PrinterSettings.PrinterName = myPrinter;
             // If no installed printer has this name, IsValid is false and a message is shown
             // instead of printing.
