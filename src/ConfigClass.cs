@@ -3,9 +3,10 @@
  * noOfCopy=2 senderIndex=AB12). An argument whose name is no field here, or whose value doesn't
  * convert to the field's type, leaves that field at its default: both address blocks printed,
  * sender checks on, one copy, envelope mode, and margins and print size that place the envelope
- * text on its 1100 by 620 paper: 50 left, above and right, 150 below. The bottom margin leaves
- * room for Mono's libgdiplus, which places printed text about 1.39 times further from the page's
- * corner than it should, so the receiver's lines would else fall below the paper's edge.
+ * text on its 1100 by 620 paper: 50 left, above and right, 450 below. The large bottom margin is
+ * for Mono's libgdiplus, which places printed text about 1.39 times further from the page's corner
+ * than it should, so the receiver's lines, which end on the bottom margin, would else fall below
+ * the paper's edge.
  */
 using System;
 using System.Globalization;
@@ -23,7 +24,7 @@ namespace AddIn_StartupArguments
         public int noOfCopy = 1;
         public int topMargin = 50;
         public int leftMargin = 50;
-        public int printHeight = 420;
+        public int printHeight = 120;
         public int printWidth = 1000;
         public string senderIndex = string.Empty;
 

@@ -215,8 +215,8 @@ namespace PrintBarcodeExcel
             System.Drawing.RectangleF printableArea = pd.DefaultPageSettings.PrintableArea;
             if (printableArea.IsEmpty) printableArea.Size = new System.Drawing.SizeF(pd.DefaultPageSettings.PaperSize.Width, pd.DefaultPageSettings.PaperSize.Height);
             // The bottom and right margins are derived so the area inside matches the configured
-            // print size. With a printable height of 620, printHeight 520 and top margin 50, the
-            // bottom margin is 620 − 520 − 50 = 50.
+            // print size. With a printable height of 620, printHeight 120 and top margin 50, the
+            // bottom margin is 620 − 120 − 50 = 450.
             pd.DefaultPageSettings.Margins.Bottom = (int)(printableArea.Height - confClass.printHeight - pd.DefaultPageSettings.Margins.Top);
             pd.DefaultPageSettings.Margins.Right = (int)(printableArea.Width - confClass.printWidth - pd.DefaultPageSettings.Margins.Left);
 

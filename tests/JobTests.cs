@@ -33,6 +33,7 @@ namespace Tests
             Assert.All(printed, text => Assert.Contains("Булстат ООД", text));
             Assert.Contains("1 00 0", printed[0]);
             Assert.Contains("Петър Костов", printed[0]);
+            Assert.Contains("8 00 0", printed[0]);
             Assert.Empty(Ui.Messages);
             host.Close();
         }
