@@ -251,6 +251,9 @@ namespace PrintBarcodeExcel
                         this.sendersGridView.ClearSelection();
                         this.sendersGridView.Rows[r].Cells[0].Selected = true;
                         this.sendersGridView.Rows[r].Selected = true;
+                        // Printing and the next save read the current cell's row. The grid makes
+                        // its first cell current when it is shown, so the row is set once loaded.
+                        this.Load += (sender, e) => this.sendersGridView.CurrentCell = this.sendersGridView.Rows[r].Cells[0];
                     }
                     #endregion
 
@@ -976,8 +979,8 @@ namespace PrintBarcodeExcel
         {
             // Lets the user link the double-clicked sender field to a sheet cell. The hidden link
             // column is found by adding 6, which relies on the six visible fields and their six
-            // link columns being in the same order.
-            if (e.RowIndex < 0)
+            // link columns being in the same order. Header cells (index -1) link nothing.
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
 
             // Скрива се формата

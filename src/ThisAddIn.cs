@@ -114,9 +114,10 @@ namespace PrintBarcodeExcel
                 {
                     for (int i = 1; i <= 5; i++)
                     {
-                        // Cells 1 to 5 hold name, second name, address, region and postcode. A
-                        // cell that holds only spaces leaves its field empty.
-                        string var = rangeSender.Cells[i, 1].Value;
+                        // Cells 1 to 5 hold name, second name, address, region and postcode. An
+                        // empty cell or one that holds only spaces leaves its field empty; a
+                        // number is read as its text.
+                        string var = Convert.ToString((object)rangeSender.Cells[i, 1].Value);
                         if (!var.Replace(" ", string.Empty).Equals(string.Empty))
                             switch (i)
                             {
@@ -166,13 +167,13 @@ namespace PrintBarcodeExcel
                             case 3: receiverData.address = rangeReceiver.Cells[i, 1].Value; break;
                             case 4: receiverData.region = rangeReceiver.Cells[i, 1].Value; break;
                             case 5:
-                                // Uses the same length rule as the sender postcode, but the
-                                // characters are taken from the cell text before spaces are
-                                // removed.
-                                if (rangeReceiver.Cells[i, 1].Value.Replace(" ", string.Empty).Length == 4)
+                                // Uses the same rule as the sender postcode, on the cell's text
+                                // with its spaces removed; an empty cell becomes "0 000 0".
+                                string postCode = Convert.ToString((object)rangeReceiver.Cells[i, 1].Value).Replace(" ", string.Empty);
+                                if (postCode.Length == 4)
                                 {
-                                    receiverData.postCode = (rangeReceiver.Cells[i, 1].Value.Substring(0, 1) + " " + rangeReceiver.Cells[i, 1].Value.Substring(1, 1) +
-                                        rangeReceiver.Cells[i, 1].Value.Substring(2, 1) + " " + rangeReceiver.Cells[i, 1].Value.Substring(3, 1));
+                                    receiverData.postCode = (postCode.Substring(0, 1) + " " + postCode.Substring(1, 1) +
+                                        postCode.Substring(2, 1) + " " + postCode.Substring(3, 1));
                                 }
                                 else
                                 {
@@ -205,9 +206,16 @@ namespace PrintBarcodeExcel
         {
             if (!this.printSenderInfo && !this.printReceiverInfo) return;
 
+            // The printer is chosen first, so the margins below come from its printable area.
+            if (printDevice == -1)
+            {
+                myPrinter = pd.PrinterSettings.PrinterName;
+            }
+
+            pd.PrinterSettings.PrinterName = myPrinter;
             pd.DefaultPageSettings.Landscape = false;
-            // PaperSize is in hundredths of an inch, so this is 11 by 6.2 inches. It is set first,
-            // so the margins below come from the envelope's printable area.
+            // PaperSize is in hundredths of an inch, so this is 11 by 6.2 inches. It is set before
+            // the margins, so they come from the envelope's printable area.
             this.pd.DefaultPageSettings.PaperSize = new PaperSize("CUSTOM_SIZE", 1100, 620);
             pd.DefaultPageSettings.Margins.Top = confClass.topMargin;
             pd.DefaultPageSettings.Margins.Left = confClass.leftMargin;
@@ -220,12 +228,6 @@ namespace PrintBarcodeExcel
             pd.DefaultPageSettings.Margins.Bottom = (int)(printableArea.Height - confClass.printHeight - pd.DefaultPageSettings.Margins.Top);
             pd.DefaultPageSettings.Margins.Right = (int)(printableArea.Width - confClass.printWidth - pd.DefaultPageSettings.Margins.Left);
 
-            if (printDevice == -1)
-            {
-                myPrinter = pd.PrinterSettings.PrinterName;
-            }
-
-            pd.PrinterSettings.PrinterName = myPrinter;
             // If no installed printer has this name, IsValid is false and a message is shown
             // instead of printing.
             if (pd.PrinterSettings.IsValid)

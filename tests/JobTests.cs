@@ -70,6 +70,10 @@ namespace Tests
             var form = OpenPrintWindow(host);
             var senders = Ui.Find<DataGridView>(form, "sendersGridView");
             senders.Rows.Add("Фирма Прима");
+            // A row header's double click: Windows raises it with column -1, Mono doesn't raise it.
+            typeof(PrintLetterForm).GetMethod("sendersGridView_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { senders, new DataGridViewCellEventArgs(-1, 0) });
+            Assert.True(form.Visible);
             Ui.Type("B8");
             Ui.Raise(senders, "CellDoubleClick", 1, 0);
             Assert.Equal("8;2", senders["name2Cell", 0].Value);
@@ -196,6 +200,8 @@ namespace Tests
             Ui.Raise(senders, "CellDoubleClick", 2, 0);
             LinkReceiverName(form);
             Ui.Find<CheckBox>(form, "printSeparate").Checked = true;
+            senders.Rows.Add("Фирма Б");
+            senders.CurrentCell = senders[0, 1];
             form.Close();
 
             form = OpenPrintWindow(host);
@@ -204,6 +210,7 @@ namespace Tests
             Assert.Equal("отдел Продажби", senders["name2", 0].Value);
             Assert.Equal("Булстат ООД", senders["address", 0].Value);
             Assert.Equal("1;1", senders["addressCell", 0].Value);
+            Assert.Equal(1, senders.CurrentCell.RowIndex);
             Assert.Equal(1, Ui.Find<DataGridView>(form, "receiversGridView")[2, 0].Value);
             Assert.True(Ui.Find<CheckBox>(form, "printSeparate").Checked);
             Assert.Equal("PDF", Ui.Find<ComboBox>(form, "letterPrinterName").SelectedItem);

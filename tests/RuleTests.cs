@@ -41,10 +41,12 @@ namespace Tests
         [Fact]
         public void PostcodeOfFourCharactersIsSpacedAndAnyOtherIsZeros()
         {
-            var host = Ui.Host(Ui.Sheet("Фирма А,Фирма Б,Петър Костов", "Иван,Мария,ЕТ Костов", "ул. Вит 1,ул. Искър 2,ул. Оборище 7",
-                "Ловеч,Враца,Бургас", "5 5 0 0,12345,8000"));
+            var host = Ui.Host(Ui.Sheet("Фирма А,Фирма Б,Петър Костов,Иван Иванов", "Иван,,ЕТ Костов,", "ул. Вит 1,ул. Искър 2,ул. Оборище 7,ул. Дунав 3",
+                "Ловеч,Враца,Бургас,Русе", "5 5 0 0,12345,8000,9 000"));
             Assert.Contains("5 50 0", QuickPrint(host, "A1:A5", "C1:C5"));
+            // A sender cell left empty and a receiver postcode with a space inside.
             Assert.Contains("0 000 0", QuickPrint(host, "B1:B5", "C1:C5"));
+            Assert.Contains("9 00 0", QuickPrint(host, "A1:A5", "D1:D5"));
             host.Close();
         }
 

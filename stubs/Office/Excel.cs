@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -141,9 +142,20 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// The text of the range's top-left cell, null when it is empty.
+        /// The range's top-left cell: a number (double) when its text is one, as Excel stores it,
+        /// else its text; null when it is empty.
         /// </summary>
-        public object Value { get { return sheet.Text(Row, Column); } }
+        public object Value
+        {
+            get
+            {
+                string text = sheet.Text(Row, Column);
+                double number;
+                if (double.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out number))
+                    return number;
+                return text;
+            }
+        }
         public object Value2 { get { return Value; } }
 
         /// <summary>
