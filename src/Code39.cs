@@ -218,7 +218,8 @@ namespace PrintBarcodeExcel
                 }
                 else step = Color.White;
 
-                ev.Graphics.DrawLine(new Pen(step, stepX), posX + pos + mx, posY + mx, posX + pos + mx, posY + sizeY - format_Font.GetHeight(ev.Graphics) - mx - 3 ); //ширината е размера на стъпката линии
+                using (Pen pen = new Pen(step, stepX))
+                    ev.Graphics.DrawLine(pen, posX + pos + mx, posY + mx, posX + pos + mx, posY + sizeY - format_Font.GetHeight(ev.Graphics) - mx - 3 ); //ширината е размера на стъпката линии
                 pos += stepX;
                 i++;
             }

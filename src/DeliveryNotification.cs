@@ -39,9 +39,10 @@ namespace PrintBarcodeExcel
             left = ev.PageSettings.Margins.Left - 30;
             int verticalOffset = docNumber * offset;
 
-            Bitmap btmDecImage = Resources.DeliveryNotification;
-            // The image is scaled to 730 by 350 units, whatever its pixel size.
-            ev.Graphics.DrawImage(btmDecImage, left + 30, top + 30 + verticalOffset, 730, 350);
+            // Each read of the resource gives a new bitmap, released once it is drawn.
+            using (Bitmap btmDecImage = Resources.DeliveryNotification)
+                // The image is scaled to 730 by 350 units, whatever its pixel size.
+                ev.Graphics.DrawImage(btmDecImage, left + 30, top + 30 + verticalOffset, 730, 350);
 
             int textRowOffset = 0;
             // mailType 0, 1 or 2 picks the row for the cross; any other value leaves the offset at

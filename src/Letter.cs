@@ -59,16 +59,17 @@ namespace PrintBarcodeExcel
             {
                 stringBuilder = new StringBuilder();
                 // Each present field starts a new line. The postcode is followed by a space and
-                // the city on the same line, so with no postcode the city is appended to the end
-                // of the previous line.
+                // the city on the same line; with no postcode the city starts its own line.
                 if (!string.IsNullOrEmpty(senderData.name)) stringBuilder.AppendFormat("\n\r{0}", senderData.name);
                 if (!string.IsNullOrEmpty(senderData.name2)) stringBuilder.AppendFormat("\n\r{0}", senderData.name2);
                 if (!string.IsNullOrEmpty(senderData.address)) stringBuilder.AppendFormat("\n\r{0}", senderData.address);
                 if (!string.IsNullOrEmpty(senderData.region)) stringBuilder.AppendFormat("\n\r{0}", senderData.region);
                 if (!string.IsNullOrEmpty(senderData.postCode)) stringBuilder.AppendFormat("\n\r{0} ", senderData.postCode);
-                if (!string.IsNullOrEmpty(senderData.city)) stringBuilder.AppendFormat("{0}", senderData.city);
+                if (!string.IsNullOrEmpty(senderData.city)) stringBuilder.AppendFormat(string.IsNullOrEmpty(senderData.postCode) ? "\n\r{0}" : "{0}", senderData.city);
                 rectangle = new Rectangle(new Point(margins.Left, margins.Top), new Size(width / 2 - margins.Left, height / 2 - margins.Top));
-                ev.Graphics.DrawString(stringBuilder.ToString(), new Font(fontName, fontSize, fontBold ? FontStyle.Bold : FontStyle.Regular), Brushes.Black, rectangle, sFormat);
+                fontSize = 10;
+                using (Font font = new Font(fontName, fontSize, fontBold ? FontStyle.Bold : FontStyle.Regular))
+                    ev.Graphics.DrawString(stringBuilder.ToString(), font, Brushes.Black, rectangle, sFormat);
                 stringBuilder = null;
             }
 
@@ -80,16 +81,17 @@ namespace PrintBarcodeExcel
                 if (!string.IsNullOrEmpty(receiverData.address)) stringBuilder.AppendFormat("\n\r{0}", receiverData.address);
                 if (!string.IsNullOrEmpty(receiverData.region)) stringBuilder.AppendFormat("\n\r{0}", receiverData.region);
                 if (!string.IsNullOrEmpty(receiverData.postCode)) stringBuilder.AppendFormat("\n\r{0} ", receiverData.postCode);
-                if (!string.IsNullOrEmpty(receiverData.city)) stringBuilder.AppendFormat("{0}", receiverData.city);
+                if (!string.IsNullOrEmpty(receiverData.city)) stringBuilder.AppendFormat(string.IsNullOrEmpty(receiverData.postCode) ? "\n\r{0}" : "{0}", receiverData.city);
                 // Far alignment pushes the receiver lines to the bottom of their box, so a short
-                // address still ends at the bottom margin. fontSize is static, so the 12 set here
-                // stays for later pages, the sender block included.
+                // address still ends at the bottom margin. fontSize is static, so the sender block
+                // sets its 10 again on each page.
                 sFormat.LineAlignment = StringAlignment.Far;
                 fontSize = 12;
                 // The box starts width/15 to the right of the page centre, at half height: on an
                 // area 1100 wide that is 550 + 73 = 623.
                 rectangle = new Rectangle(new Point(width / 2 + width / 15, height / 2), new Size(width / 2 - margins.Right - width / 15, height / 2 - margins.Bottom));
-                ev.Graphics.DrawString(stringBuilder.ToString(), new Font(fontName, fontSize, fontBold ? FontStyle.Bold : FontStyle.Regular), Brushes.Black, rectangle, sFormat);
+                using (Font font = new Font(fontName, fontSize, fontBold ? FontStyle.Bold : FontStyle.Regular))
+                    ev.Graphics.DrawString(stringBuilder.ToString(), font, Brushes.Black, rectangle, sFormat);
                 stringBuilder = null;
             }
         }

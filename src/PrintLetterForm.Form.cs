@@ -969,6 +969,7 @@ namespace PrintBarcodeExcel
                 e.HasMorePages = true;
             else
                 e.HasMorePages = false;
+            img.Dispose();
         }
         /// <summary>
         /// Избор на данни за изпращач
