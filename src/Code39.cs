@@ -125,7 +125,7 @@ namespace PrintBarcodeExcel
                 }
                 str += C39_Code['*'].ToString(); //поставям * в края
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 str = String.Empty;
             }
@@ -183,8 +183,6 @@ namespace PrintBarcodeExcel
         {
             //отпечатъка на баркода върху страницата
 
-            string r = barcode; //кода за който ще се построява баркод
-
             string code = Encode_Code39(barcode); //формиране на кода , т.б. баркод за печатане
 
             // mx is a 3 mm margin kept inside the box on each side.
@@ -192,7 +190,7 @@ namespace PrintBarcodeExcel
 
             // The font size is chosen so the caption roughly spans the box: with sizeX 200 and a
             // 17-character caption, (200 − 35.43) / 17 ≈ 9.68 points.
-            Font format_Font = new Font("Courier New", (sizeX - mx * 3) / formatValue(r, formatString).Length, FontStyle.Bold); //формат на реда за текст
+            Font format_Font = new Font("Courier New", (sizeX - mx * 3) / formatValue(barcode, formatString).Length, FontStyle.Bold); //формат на реда за текст
 
             //вар за изчисл и разглеждане в цикъла при печатане
             float pos = 0; //pos е първоначалната позиция по Х за старта и всеки печат на единица
@@ -200,7 +198,7 @@ namespace PrintBarcodeExcel
             // Each module gets an equal share of the width left after two margins: 194 modules in
             // a 200-wide box get (200 − 23.62) / 194 ≈ 0.91 units each.
             float stepX = (sizeX - mx * 2) / code.Length;
-            Color step = Color.Black;
+            Color color = Color.Black;
 
             //вар с коор. за стартиране на цикъл печат
             pos = 0;
@@ -213,20 +211,20 @@ namespace PrintBarcodeExcel
             {
                 if (i < code.Length)
                 {
-                    if (code[i] == '1') step = Color.Black;
-                    if (code[i] == '0') step = Color.White;
+                    if (code[i] == '1') color = Color.Black;
+                    if (code[i] == '0') color = Color.White;
                 }
-                else step = Color.White;
+                else color = Color.White;
 
-                using (Pen pen = new Pen(step, stepX))
+                using (Pen pen = new Pen(color, stepX))
                     ev.Graphics.DrawLine(pen, posX + pos + mx, posY + mx, posX + pos + mx, posY + sizeY - format_Font.GetHeight(ev.Graphics) - mx - 3 ); //ширината е размера на стъпката линии
                 pos += stepX;
                 i++;
             }
 
             //действия с данните, който ще отидат на формат печатане
-            ev.Graphics.DrawString(formatValue(r, formatString), format_Font,
-                                   Brushes.Black, (float)(posX + (sizeX - ev.Graphics.MeasureString(formatValue(r, formatString), format_Font).Width) / 2), posY + sizeY - format_Font.GetHeight(ev.Graphics) - mx); //на определено място на страницата
+            ev.Graphics.DrawString(formatValue(barcode, formatString), format_Font,
+                                   Brushes.Black, posX + (sizeX - ev.Graphics.MeasureString(formatValue(barcode, formatString), format_Font).Width) / 2, posY + sizeY - format_Font.GetHeight(ev.Graphics) - mx); //на определено място на страницата
         }
 
         /// <summary>
@@ -241,7 +239,7 @@ namespace PrintBarcodeExcel
             {
                 sumInt = sumInt + code39Dict[bcode[i]]; //черпя цифровия код на всеки символ
             }
-            bcode = bcode + code39DictI[(int)(sumInt % 36)].ToString();
+            bcode = bcode + code39DictI[sumInt % 36].ToString();
         }
 
         /// <summary>
