@@ -46,8 +46,7 @@ namespace PrintBarcodeExcel
             pdlg.PrinterSettings = new System.Drawing.Printing.PrinterSettings();
             // StandardPrintController prints without the progress dialog that the default
             // controller shows.
-            PrintController printController = new StandardPrintController();
-            pd.PrintController = printController;
+            pd.PrintController = new StandardPrintController();
             pd.PrintPage += new PrintPageEventHandler(OnPrintPage);
 
             printSenderInfo = confClass.printSenderInfo;
@@ -117,22 +116,22 @@ namespace PrintBarcodeExcel
                         // Cells 1 to 5 hold name, second name, address, region and postcode. An
                         // empty cell or one that holds only spaces leaves its field empty; a
                         // number is read as its text.
-                        string var = Convert.ToString((object)rangeSender.Cells[i, 1].Value);
-                        if (!var.Replace(" ", string.Empty).Equals(string.Empty))
+                        string text = Convert.ToString((object)rangeSender.Cells[i, 1].Value);
+                        if (!text.Replace(" ", string.Empty).Equals(string.Empty))
                             switch (i)
                             {
-                                case 1: senderData.name = var; break;
-                                case 2: senderData.name2 = var; break;
-                                case 3: senderData.address = var; break;
-                                case 4: senderData.region = var; break;
+                                case 1: senderData.name = text; break;
+                                case 2: senderData.name2 = text; break;
+                                case 3: senderData.address = text; break;
+                                case 4: senderData.region = text; break;
                                 case 5:
                                     // Four characters left after removing spaces are rewritten as
                                     // "d dd d", so "1000" becomes "1 00 0"; anything else becomes
                                     // "0 000 0".
-                                    if (var.Replace(" ", string.Empty).Length == 4)
+                                    if (text.Replace(" ", string.Empty).Length == 4)
                                     {
-                                        var = var.Replace(" ", string.Empty);
-                                        senderData.postCode = (var.Substring(0, 1) + " " + var.Substring(1, 1) + var.Substring(2, 1) + " " + var.Substring(3, 1));
+                                        text = text.Replace(" ", string.Empty);
+                                        senderData.postCode = (text.Substring(0, 1) + " " + text.Substring(1, 1) + text.Substring(2, 1) + " " + text.Substring(3, 1));
                                     }
                                     else
                                     {
