@@ -11,7 +11,6 @@
  */
 using Range = Microsoft.Office.Interop.Excel.Range;
 using Worksheet = Microsoft.Office.Interop.Excel.Worksheet;
-using PrintBarcodeExcel.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -61,10 +60,6 @@ namespace PrintBarcodeExcel
         /// </summary>
         public static PrinterSettings dnPrinterSetting = new PrinterSettings();
         /// <summary>
-        /// Потомък на Form
-        /// </summary>
-        System.Windows.Forms.Form thisForm;
-        /// <summary>
         /// Изпращач/Получател
         /// </summary>
         MailData senderData = null;
@@ -89,8 +84,6 @@ namespace PrintBarcodeExcel
         /// </summary>
         public PrintLetterForm()
         {
-            // Потомък на Form
-            this.thisForm = this;
             // Първоначалните настройки от дизайнера
             this.InitializeComponent();
 
@@ -328,7 +321,7 @@ namespace PrintBarcodeExcel
                 return;
 
             // Скрива се формата
-            this.thisForm.Hide();
+            this.Hide();
             // The form hides while Excel's InputBox is open so the sheet can be clicked. With type
             // 8 the box returns a Range; cancelling returns false, which makes the cast throw and
             // resets the row to unlinked in the catch.
@@ -354,7 +347,7 @@ namespace PrintBarcodeExcel
                 this.receiversGridView[3, e.RowIndex].Value = string.Empty;
             }
             // Показване на формата
-            this.thisForm.Show();
+            this.Show();
         }
 
         /// <summary>
@@ -483,7 +476,7 @@ namespace PrintBarcodeExcel
         private void choiceRangeButton_Click(object sender, EventArgs e)
         {
             // Скрива се формата
-            this.thisForm.Hide();
+            this.Hide();
             // Fills the first and last row boxes from a range picked on the sheet. For example,
             // picking A5:C9 gives Row 5 and Rows.Count 5, so the boxes get 5 and 5 + 5 - 1 = 9.
             // Cancelling throws in the cast and leaves both boxes unchanged.
@@ -501,7 +494,7 @@ namespace PrintBarcodeExcel
             {
             }
             // Показване на формата
-            this.thisForm.Show();
+            this.Show();
         }
 
         /// <summary>
@@ -942,7 +935,6 @@ namespace PrintBarcodeExcel
         /// <param name="e"></param>
         private void PrintDN_PrintPage(object sender, PrintPageEventArgs e)
         {
-            Image img = Resources.DeliveryNotification;
             // Places up to three forms per page at positions 0, 1 and 2, each taken from the front
             // of the lists. For example, seven records print as pages of 3, 3 and 1.
             if (receiversList.Count > 0)
@@ -969,7 +961,6 @@ namespace PrintBarcodeExcel
                 e.HasMorePages = true;
             else
                 e.HasMorePages = false;
-            img.Dispose();
         }
         /// <summary>
         /// Избор на данни за изпращач
@@ -985,7 +976,7 @@ namespace PrintBarcodeExcel
                 return;
 
             // Скрива се формата
-            this.thisForm.Hide();
+            this.Hide();
             try
             {
                 // Взимат се координатите
@@ -1010,7 +1001,7 @@ namespace PrintBarcodeExcel
                 this.sendersGridView[e.ColumnIndex, e.RowIndex].Style.SelectionBackColor = Color.DodgerBlue;
             }
             // Показване на формата
-            this.thisForm.Show();
+            this.Show();
             // Ends any edit the double click opened; for an orange cell, CellEndEdit then re-reads
             // the linked value.
             this.sendersGridView.EndEdit();
